@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LevelTransitionID : MonoBehaviour
+{
+    [SerializeField]
+    public string nextLevel;
+}
