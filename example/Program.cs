@@ -1,0 +1,94 @@
+// The start: builds the game, runs its frames and feeds it what a player types, one input a line.
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using TMPro;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public static partial class Game
+{
+    public const float Frame = 0.005f;
+    static readonly string[] Keys = { "w", "a", "s", "d", "k", "l", "b", "t", "y" };
+
+    public static void Main()
+    {
+        Setup();
+        Console.Write(Report());
+        string line;
+        while (!Host.Quitting && (line = Console.ReadLine()) != null && line.Trim() != "quit")
+        {
+            Do(line.Trim());
+            if (!Host.Quitting) Console.Write(Report());
+        }
+    }
+
+    public static void Setup()
+    {
+        Host.Reset();
+        Register();
+        SceneManager.LoadScene("Start");
+        Run(0.25f);
+    }
+
+    // One input: a key, "wait N", "click NAME", "rclick NAME", or a UI button's method name.
+    public static void Do(string input)
+    {
+        string[] words = input.Split(' ', 2);
+        if (input.Length == 0) return;
+        if (words[0] == "wait" && words.Length == 2) { Run(float.Parse(words[1])); return; }
+        if ((words[0] == "click" || words[0] == "rclick") && words.Length == 2)
+        {
+            GameObject target = GameObject.Find(words[1]);
+            if (target == null) Console.WriteLine("nothing is called " + words[1]);
+            Host.Click(target, words[0] == "click" ? 0 : 1);
+        }
+        else if (Keys.Contains(input)) Host.Press(input);
+        else PressButton(input);
+        Run(0.25f);
+    }
+
+    public static void Run(float seconds)
+    {
+        for (int i = 0, frames = (int)Math.Round(seconds / Frame); i < frames && !Host.Quitting; i++) Host.Step(Frame);
+    }
+
+    // What a Button's On Click list does: call that public method on the scripts in the scene.
+    static void PressButton(string method)
+    {
+        bool answered = false;
+        foreach (MonoBehaviour script in Host.Scripts())
+        {
+            MethodInfo m = script.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance, Type.EmptyTypes);
+            if (m == null || m.DeclaringType.Assembly == typeof(MonoBehaviour).Assembly) continue;
+            answered = true;
+            try { m.Invoke(script, null); }
+            catch (TargetInvocationException e) { Console.WriteLine(e.InnerException.GetType().Name + ": " + e.InnerException.Message); }
+        }
+        if (!answered) Console.WriteLine("no button " + method + " here");
+    }
+
+    // What a player sees: the scene, the hero's tile and facing, the texts, sliders and open panels.
+    public static string Report()
+    {
+        StringBuilder seen = new StringBuilder("== " + SceneManager.GetActiveScene().name);
+        HeroMove hero = UnityEngine.Object.FindObjectOfType<HeroMove>();
+        if (hero != null)
+        {
+            Vector3 p = hero.transform.position, f = hero.transform.forward;
+            string facing = f.z > 0.5f ? "north" : f.z < -0.5f ? "south" : f.x > 0.5f ? "east" : "west";
+            seen.Append($": hero at ({Math.Round(p.x)}, {Math.Round(p.z)}) facing {facing}" + (hero.inCombat ? ", in combat" : ""));
+        }
+        seen.AppendLine();
+        foreach (GameObject go in Host.Objects)
+        {
+            if (go.GetComponent<Text>() is Text text) seen.AppendLine($"  {go.name}: {text.text}");
+            if (go.GetComponent<TextMeshProUGUI>() is TextMeshProUGUI tmp) seen.AppendLine($"  {go.name}: {tmp.text}");
+            if (go.GetComponent<Slider>() is Slider slider) seen.AppendLine($"  {go.name}: {slider.value:0.#} / {slider.maxValue:0.#}");
+            if (go.name.EndsWith("(Clone)")) seen.AppendLine($"  [{go.name}]" + (go.transform.parent != null ? " in " + go.transform.parent.name : ""));
+        }
+        return seen.ToString();
+    }
+}

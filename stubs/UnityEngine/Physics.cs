@@ -1,0 +1,84 @@
+// A stand-in for the Unity engine: box colliders, ray casts and the enter messages.
+using System;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public struct Ray
+    {
+        public Vector3 origin { get; }
+        public Vector3 direction { get; }
+
+        public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
+    }
+
+    public struct RaycastHit
+    {
+        public Collider collider { get; internal set; }
+        public float distance { get; internal set; }
+    }
+
+    public class Collision
+    {
+        public GameObject gameObject { get; internal set; }
+        public Collider collider { get; internal set; }
+    }
+
+    // An axis-aligned box of the transform's scale around its position.
+    public class Collider : Component
+    {
+        public bool isTrigger;
+
+        internal Vector3 Min => transform.position - transform.localScale / 2;
+        internal Vector3 Max => transform.position + transform.localScale / 2;
+
+        internal bool Holds(Vector3 p) =>
+            p.x >= Min.x && p.x <= Max.x && p.y >= Min.y && p.y <= Max.y && p.z >= Min.z && p.z <= Max.z;
+
+        internal bool Overlaps(Collider other) =>
+            Min.x < other.Max.x && other.Min.x < Max.x && Min.y < other.Max.y && other.Min.y < Max.y
+            && Min.z < other.Max.z && other.Min.z < Max.z;
+
+        // Distance along the ray to where it enters the box, or null when it misses.
+        internal float? Entry(Ray ray)
+        {
+            float near = 0, far = float.MaxValue;
+            float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
+            float[] lo = { Min.x, Min.y, Min.z }, hi = { Max.x, Max.y, Max.z };
+            for (int i = 0; i < 3; i++)
+            {
+                if (Math.Abs(d[i]) < 1e-6f)
+                {
+                    if (o[i] < lo[i] || o[i] > hi[i]) return null;
+                    continue;
+                }
+                float t1 = (lo[i] - o[i]) / d[i], t2 = (hi[i] - o[i]) / d[i];
+                near = Math.Max(near, Math.Min(t1, t2));
+                far = Math.Min(far, Math.Max(t1, t2));
+            }
+            return near <= far ? near : null;
+        }
+    }
+
+    public class BoxCollider : Collider { }
+
+    public static class Physics
+    {
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+        {
+            hitInfo = default;
+            float best = float.MaxValue;
+            foreach (Collider c in Host.Colliders())
+            {
+                if (c.Holds(ray.origin)) continue;
+                float? entry = c.Entry(ray);
+                if (entry is float d && d <= maxDistance + 1e-5f && d < best)
+                {
+                    best = d;
+                    hitInfo = new RaycastHit { collider = c, distance = d };
+                }
+            }
+            return hitInfo.collider != null;
+        }
+    }
+}
