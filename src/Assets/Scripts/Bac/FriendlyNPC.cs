@@ -12,7 +12,7 @@ public class FriendlyNPC : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        NPCMove();
+        StartCoroutine(NPCMove());
     }
      IEnumerator NPCMove() {
 
