@@ -1,5 +1,6 @@
 // The start: builds the game, runs its frames and feeds it what a player types, one input a line.
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -15,6 +16,7 @@ public static partial class Game
 
     public static void Main()
     {
+        Console.SetOut(new Collapse(Console.Out));
         Setup();
         Console.Write(Report());
         string line;
@@ -90,5 +92,31 @@ public static partial class Game
             if (go.name.EndsWith("(Clone)")) seen.AppendLine($"  [{go.name}]" + (go.transform.parent != null ? " in " + go.transform.parent.name : ""));
         }
         return seen.ToString();
+    }
+}
+
+// A script's line that repeats frame after frame is shown once with its count, as Unity's console collapses it.
+class Collapse : TextWriter
+{
+    readonly TextWriter console;
+    string last;
+    int repeats;
+
+    public Collapse(TextWriter console) { this.console = console; }
+    public override Encoding Encoding => console.Encoding;
+
+    public override void WriteLine(string line)
+    {
+        if (line == last) { repeats++; return; }
+        Write("");
+        console.WriteLine(last = line);
+    }
+
+    public override void Write(string text)
+    {
+        if (repeats > 0) console.WriteLine($"  (that line {repeats} more times)");
+        repeats = 0;
+        if (text != "") last = null;
+        console.Write(text);
     }
 }
