@@ -52,6 +52,9 @@ namespace UnityEngine
             frame++;
             time += deltaTime;
             Time.deltaTime = deltaTime;
+            List<MonoBehaviour> scripts = Scripts();
+            foreach (MonoBehaviour script in scripts)
+                if (!script.started && script != null) { script.started = true; Invoke(script, "Start"); }
             foreach (var (target, button) in clicks)
             {
                 Input.mouseButtonDown = button;
@@ -62,9 +65,6 @@ namespace UnityEngine
                     Guard(() => handler.OnPointerDown(new PointerEventData { button = (PointerEventData.InputButton)button }));
             }
             clicks.Clear();
-            List<MonoBehaviour> scripts = Scripts();
-            foreach (MonoBehaviour script in scripts)
-                if (!script.started && script != null) { script.started = true; Invoke(script, "Start"); }
             foreach (MonoBehaviour script in scripts)
                 if (script.started && script != null) Invoke(script, "Update");
             foreach (MonoBehaviour script in Scripts())

@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class ItemsTests
+{
+    static Transform Holder(string name) => GameObject.Find(name).transform;
+
+    [Fact]
+    public void EnteringALevelGathersItsItemsUnderTheKeptItemz()
+    {
+        Play.Begin("Tutorial");
+        Assert.Equal("Itemz", GameObject.Find("Potion").transform.parent.name);
+        Assert.NotNull(Play.Get<Items>("Potion"));
+        Assert.NotNull(GameObject.Find("ItemsMenuCanvas"));
+    }
+
+    [Fact]
+    public void ClickingAnItemTakesItIntoTheInventory()
+    {
+        Play.Begin("Tutorial");
+        Items potion = Play.Get<Items>("Potion");
+        Play.Do("click Potion");
+        Assert.Null(GameObject.Find("Potion"));
+        Assert.Single(potion.playerItems);
+        Assert.Equal("Potion(Clone)", Holder("MisscellaneousItemsHolder ").GetChild(0).name);
+    }
+
+    [Fact]
+    public void BAddsOneClaymoreForEachItemsScriptOnlyOnce()
+    {
+        Play.Begin("Tutorial");
+        Play.Do("b", "b");
+        Assert.Equal(2, Holder("MisscellaneousItemsHolder ").childCount);
+        Assert.Equal("Claymore(Clone)", Holder("MisscellaneousItemsHolder ").GetChild(1).name);
+    }
+
+    [Fact]
+    public void YListsTheItemsAndARightClickOverAnItemUndurges()
+    {
+        Play.Begin("Tutorial");
+        TextWriter console = Console.Out;
+        StringWriter log = new StringWriter();
+        Console.SetOut(log);
+        try { Play.Do("b", "y", "rclick Potion"); }
+        finally { Console.SetOut(console); }
+        Assert.Contains("You have a Itemz", log.ToString());
+        Assert.Contains("You have a Potion", log.ToString());
+        Assert.Contains("Undurged", log.ToString());
+    }
+
+    [Fact]
+    public void RightClickingTheBoughtAxeEquipsItAndCombatUsesItsMultiplier()
+    {
+        Play.Begin("Tutorial");
+        Play.Get<Items>("Itemz").addAxe();
+        Play.Do("rclick Axe(Clone)");
+        Assert.Equal("Axe(Clone)", Holder("EquippedItemsHolder ").GetChild(0).name);
+        Assert.Equal(2.5f, Play.Stats.mele_multi);
+        CombatMain combat = Play.Fight();
+        Play.Do("mele_button");
+        Assert.InRange(combat.enemyDamage, 5 * 0.95f * 2.5f, 5 * 1.04f * 2.5f);
+    }
+
+    [Fact]
+    public void WithTheMenusClickGetterOffTheAxeStays()
+    {
+        Play.Begin("Tutorial");
+        Play.Get<Items>("Itemz").addAxe();
+        Play.Get<UIMenu>("ItemsMenuCanvas").clickgetter = false;
+        Play.Do("rclick Axe(Clone)");
+        Assert.Equal("MisscellaneousItemsHolder ", GameObject.Find("Axe(Clone)").transform.parent.name);
+        Assert.Equal(1f, Play.Stats.mele_multi);
+    }
+}
