@@ -1,11 +1,13 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class ItemsTests
 {
     static Transform Holder(string name) => GameObject.Find(name).transform;
+    static int Held(string name) => Host.Objects.Count(g => g.transform.parent == Holder(name));
 
     [Fact]
     public void EnteringALevelGathersItsItemsUnderTheKeptItemz()
@@ -32,7 +34,7 @@ public class ItemsTests
     {
         Play.Begin("Tutorial");
         Play.Do("b", "b");
-        Assert.Equal(2, Holder("MisscellaneousItemsHolder ").childCount);
+        Assert.Equal(2, Held("MisscellaneousItemsHolder "));
         Assert.Equal("Claymore(Clone)", Holder("MisscellaneousItemsHolder ").GetChild(1).name);
     }
 

@@ -11,7 +11,7 @@ public class ShopTests
     static string Inventory()
     {
         Transform holder = GameObject.Find("MisscellaneousItemsHolder ").transform;
-        return string.Join(", ", Enumerable.Range(0, holder.childCount).Select(i => holder.GetChild(i).name));
+        return string.Join(", ", Host.Objects.Where(g => g.transform.parent == holder).Select(g => g.name));
     }
 
     [Fact]

@@ -206,8 +206,8 @@ namespace UnityEngine
                 }
                 else
                 {
-                    Send(a.gameObject, "OnCollisionEnter", new Collision { gameObject = b.gameObject, collider = b });
-                    Send(b.gameObject, "OnCollisionEnter", new Collision { gameObject = a.gameObject, collider = a });
+                    Send(a.gameObject, "OnCollisionEnter", new Collision { gameObject = b.gameObject });
+                    Send(b.gameObject, "OnCollisionEnter", new Collision { gameObject = a.gameObject });
                 }
             }
         }

@@ -1,6 +1,5 @@
 // A stand-in for the Unity engine: box colliders, ray casts and the enter messages.
 using System;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -15,13 +14,11 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider { get; internal set; }
-        public float distance { get; internal set; }
     }
 
     public class Collision
     {
         public GameObject gameObject { get; internal set; }
-        public Collider collider { get; internal set; }
     }
 
     // An axis-aligned box of the transform's scale around its position.
@@ -75,7 +72,7 @@ namespace UnityEngine
                 if (entry is float d && d <= maxDistance + 1e-5f && d < best)
                 {
                     best = d;
-                    hitInfo = new RaycastHit { collider = c, distance = d };
+                    hitInfo = new RaycastHit { collider = c };
                 }
             }
             return hitInfo.collider != null;
