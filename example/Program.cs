@@ -72,7 +72,7 @@ public static partial class Game
         if (!answered) Console.WriteLine("no button " + method + " here");
     }
 
-    // What a player sees: the scene, the hero's tile and facing, the texts, sliders and open panels.
+    // What a player sees: the scene, the hero's tile and facing, the texts, sliders, images, open panels and what moves.
     public static string Report()
     {
         StringBuilder seen = new StringBuilder("== " + SceneManager.GetActiveScene().name);
@@ -82,6 +82,8 @@ public static partial class Game
             Vector3 p = hero.transform.position, f = hero.transform.forward;
             string facing = f.z > 0.5f ? "north" : f.z < -0.5f ? "south" : f.x > 0.5f ? "east" : "west";
             seen.Append($": hero at ({Math.Round(p.x)}, {Math.Round(p.z)}) facing {facing}" + (hero.inCombat ? ", in combat" : ""));
+            if (GameObject.Find("Hero")?.GetComponent<HeroStats>() is HeroStats stats)
+                seen.Append($"; HP {stats.HP:0.#}/{stats.maxHP}, melee {stats.mele_damage} x{stats.mele_multi}, magic {stats.magic_damage}, XP {stats.XP:0.#}, level {stats.actualLevel}");
         }
         seen.AppendLine();
         foreach (GameObject go in Host.Objects)
@@ -89,6 +91,11 @@ public static partial class Game
             if (go.GetComponent<Text>() is Text text) seen.AppendLine($"  {go.name}: {text.text}");
             if (go.GetComponent<TextMeshProUGUI>() is TextMeshProUGUI tmp) seen.AppendLine($"  {go.name}: {tmp.text}");
             if (go.GetComponent<Slider>() is Slider slider) seen.AppendLine($"  {go.name}: {slider.value:0.#} / {slider.maxValue:0.#}");
+            if (go.GetComponent<Image>() is Image image) seen.AppendLine($"  {go.name}: {image.color}");
+            MonoBehaviour mover = go.GetComponent<EnemyPatrol>() as MonoBehaviour ?? go.GetComponent<FriendlyNPC>() as MonoBehaviour ?? go.GetComponent<GameApproachObjects>();
+            if (mover != null) seen.AppendLine($"  {go.name} at {mover.transform.position}");
+            if (go.GetComponent<Rotation>() is Rotation rotation)
+                seen.AppendLine($"  {go.name} turned {Math.Round(2 * Math.Atan2(rotation.transform.rotation.z, rotation.transform.rotation.w) * 180 / Math.PI + 360) % 360}°, failed {rotation.timesFailed}");
             if (go.name.EndsWith("(Clone)")) seen.AppendLine($"  [{go.name}]" + (go.transform.parent != null ? " in " + go.transform.parent.name : ""));
         }
         return seen.ToString();
