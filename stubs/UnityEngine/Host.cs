@@ -38,9 +38,13 @@ namespace UnityEngine
 
         public static void Prefab(string path, Func<GameObject> make)
         {
-            GameObject prefab = Build(make);
-            foreach (GameObject part in Tree(prefab)) world.Remove(part);
-            resources[path] = prefab;
+            // A prefab is not in the scene: it is neither awoken nor updated.
+            resources[path] = Build(() =>
+            {
+                GameObject prefab = make();
+                foreach (GameObject part in Tree(prefab)) world.Remove(part);
+                return prefab;
+            });
         }
 
         public static void Press(string key) => Input.pressed.Add(key);
