@@ -104,7 +104,7 @@ namespace UnityEngine
             c.resumeAt = c.routine.Current is WaitForSeconds wait ? time + wait.seconds : 0;
         }
 
-        internal static IEnumerable<Collider> Colliders() =>
+        internal static List<Collider> Colliders() =>
             world.Where(g => g != null).SelectMany(g => g.components.OfType<Collider>()).Where(c => c != null).ToList();
 
         internal static GameObject Copy(GameObject source)
@@ -190,7 +190,7 @@ namespace UnityEngine
 
         static void Collide()
         {
-            List<Collider> boxes = Colliders().ToList();
+            List<Collider> boxes = Colliders();
             var now = new HashSet<(Collider, Collider)>();
             var entered = new List<(Collider, Collider)>();
             for (int i = 0; i < boxes.Count; i++)

@@ -29,19 +29,26 @@ namespace UnityEngine
         internal Vector3 Min => transform.position - transform.localScale / 2;
         internal Vector3 Max => transform.position + transform.localScale / 2;
 
-        internal bool Holds(Vector3 p) =>
-            p.x >= Min.x && p.x <= Max.x && p.y >= Min.y && p.y <= Max.y && p.z >= Min.z && p.z <= Max.z;
+        internal bool Holds(Vector3 p)
+        {
+            Vector3 min = Min, max = Max;
+            return p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z;
+        }
 
-        internal bool Overlaps(Collider other) =>
-            Min.x < other.Max.x && other.Min.x < Max.x && Min.y < other.Max.y && other.Min.y < Max.y
-            && Min.z < other.Max.z && other.Min.z < Max.z;
+        internal bool Overlaps(Collider other)
+        {
+            Vector3 min = Min, max = Max, otherMin = other.Min, otherMax = other.Max;
+            return min.x < otherMax.x && otherMin.x < max.x && min.y < otherMax.y && otherMin.y < max.y
+                && min.z < otherMax.z && otherMin.z < max.z;
+        }
 
         // Distance along the ray to where it enters the box, or null when it misses.
         internal float? Entry(Ray ray)
         {
             float near = 0, far = float.MaxValue;
             float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
-            float[] lo = { Min.x, Min.y, Min.z }, hi = { Max.x, Max.y, Max.z };
+            Vector3 min = Min, max = Max;
+            float[] lo = { min.x, min.y, min.z }, hi = { max.x, max.y, max.z };
             for (int i = 0; i < 3; i++)
             {
                 if (Math.Abs(d[i]) < 1e-6f)
