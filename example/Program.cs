@@ -115,15 +115,20 @@ class Collapse : TextWriter
     public override void WriteLine(string line)
     {
         if (line == last) { repeats++; return; }
-        Write("");
+        TellRepeats();
         console.WriteLine(last = line);
     }
 
     public override void Write(string text)
     {
+        TellRepeats();
+        last = null;
+        console.Write(text);
+    }
+
+    void TellRepeats()
+    {
         if (repeats > 0) console.WriteLine($"  (that line {repeats} more times)");
         repeats = 0;
-        if (text != "") last = null;
-        console.Write(text);
     }
 }

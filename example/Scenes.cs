@@ -49,7 +49,7 @@ public static partial class Game
     static void BuildDungeon(string enemy, string nextLevel)
     {
         GameObject hud = Make("HUD", null, "Canvas");
-        HeroMove move = Hero(hud).AddComponent<HeroMove>();
+        HeroMove move = Hero().AddComponent<HeroMove>();
         GameObject body = move.gameObject;
         body.AddComponent<Interactables>();
         move.ce = body.AddComponent<Combatenter>();
@@ -93,7 +93,7 @@ public static partial class Game
     static void BuildTavern()
     {
         GameObject hud = Make("HUD", null, "Canvas");
-        TavernHeroMove move = Hero(hud).AddComponent<TavernHeroMove>();
+        TavernHeroMove move = Hero().AddComponent<TavernHeroMove>();
         move.gameObject.AddComponent<Tavern>();
         SceneTimer timer = move.gameObject.AddComponent<SceneTimer>();
         timer.timeTracker = Make("DayTimer", hud).AddComponent<Slider>();
@@ -154,7 +154,7 @@ public static partial class Game
     }
 
     // The "Hero" with its stats, and its body (child 0) that walks; the mover goes on the body.
-    static GameObject Hero(GameObject hud)
+    static GameObject Hero()
     {
         GameObject hero = Make("Hero");
         HeroStats stats = hero.AddComponent<HeroStats>();
