@@ -16,6 +16,11 @@ public class ItemsTests
         Assert.Equal("Itemz", GameObject.Find("Potion").transform.parent.name);
         Assert.NotNull(Play.Get<Items>("Potion"));
         Assert.NotNull(GameObject.Find("ItemsMenuCanvas"));
+        UnityEngine.SceneManagement.SceneManager.LoadScene("Level 1");
+        Play.Do("wait 0.25");
+        GameObject[] potions = Host.Objects.Where(g => g.name == "Potion").ToArray();
+        Assert.Equal(2, potions.Length);
+        Assert.All(potions, p => Assert.Equal("Itemz", p.transform.parent.name));
     }
 
     [Fact]

@@ -115,7 +115,7 @@ public class Items : MonoBehaviour
             QTavernloadernumb =QTavernloadernumb + 1;
         }
 
-        if (SceneManager.GetActiveScene ().name == "Level1"  &&  QLevel1loadernumb == 0)
+        if (SceneManager.GetActiveScene ().name == "Level 1"  &&  QLevel1loadernumb == 0)
         {
             ResetNRewind();
             QLevel1loadernumb =QLevel1loadernumb + 1;
