@@ -72,7 +72,8 @@ public static partial class Game
         if (!answered) Console.WriteLine("no button " + method + " here");
     }
 
-    // What a player sees: the scene, the hero's tile and facing, the texts, sliders, images, open panels and what moves.
+    // What a player sees: the scene, the hero's tile and facing, the texts, sliders, images, lights' and renderers' colours,
+    // open panels, what moves (the camera too) and full screen.
     public static string Report()
     {
         StringBuilder seen = new StringBuilder("== " + SceneManager.GetActiveScene().name);
@@ -92,13 +93,15 @@ public static partial class Game
             if (go.GetComponent<TextMeshProUGUI>() is TextMeshProUGUI tmp) seen.AppendLine($"  {go.name}: {tmp.text}");
             if (go.GetComponent<Slider>() is Slider slider) seen.AppendLine($"  {go.name}: {slider.value:0.#} / {slider.maxValue:0.#}");
             if (go.GetComponent<Image>() is Image image) seen.AppendLine($"  {go.name}: {image.color}");
-            MonoBehaviour mover = go.GetComponent<EnemyPatrol>() as MonoBehaviour ?? go.GetComponent<FriendlyNPC>() as MonoBehaviour ?? go.GetComponent<GameApproachObjects>();
+            if (go.GetComponent<Light>() is Light light) seen.AppendLine($"  {go.name}: {light.color}");
+            if (go.GetComponent<Renderer>() is Renderer renderer) seen.AppendLine($"  {go.name}: {renderer.material.color}");
+            MonoBehaviour mover = go.GetComponent<EnemyPatrol>() as MonoBehaviour ?? go.GetComponent<FriendlyNPC>() as MonoBehaviour ?? go.GetComponent<GameApproachObjects>() as MonoBehaviour ?? go.GetComponent<CameraMove>();
             if (mover != null) seen.AppendLine($"  {go.name} at {mover.transform.position}");
             if (go.GetComponent<Rotation>() is Rotation rotation)
                 seen.AppendLine($"  {go.name} turned {Math.Round(2 * Math.Atan2(rotation.transform.rotation.z, rotation.transform.rotation.w) * 180 / Math.PI + 360) % 360}°, failed {rotation.timesFailed}");
             if (go.name.EndsWith("(Clone)")) seen.AppendLine($"  [{go.name}]" + (go.transform.parent != null ? " in " + go.transform.parent.name : ""));
         }
-        return seen.ToString();
+        return seen.AppendLine($"  full screen: {Screen.fullScreen}").ToString();
     }
 }
 
