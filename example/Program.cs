@@ -40,7 +40,12 @@ public static partial class Game
     {
         string[] words = input.Split(' ', 2);
         if (input.Length == 0) return;
-        if (words[0] == "wait" && words.Length == 2) { Run(float.Parse(words[1])); return; }
+        if (words[0] == "wait" && words.Length == 2)
+        {
+            if (float.TryParse(words[1], out float seconds)) Run(seconds);
+            else Console.WriteLine("wait takes a number of seconds, not " + words[1]);
+            return;
+        }
         if ((words[0] == "click" || words[0] == "rclick") && words.Length == 2)
         {
             GameObject target = GameObject.Find(words[1]);

@@ -1,4 +1,6 @@
 // Drives the example's scenes as a player does, from a reset engine.
+using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -18,8 +20,19 @@ static class Play
         foreach (string input in inputs) Game.Do(input);
     }
 
+    // What the game prints while it takes these inputs.
+    public static string Printed(params string[] inputs)
+    {
+        TextWriter console = Console.Out;
+        StringWriter log = new StringWriter();
+        Console.SetOut(log);
+        try { Do(inputs); }
+        finally { Console.SetOut(console); }
+        return log.ToString();
+    }
+
     public static string Scene => SceneManager.GetActiveScene().name;
-    public static HeroMove Hero => Object.FindObjectOfType<HeroMove>();
+    public static HeroMove Hero => UnityEngine.Object.FindObjectOfType<HeroMove>();
     public static HeroStats Stats => GameObject.Find("Hero").GetComponent<HeroStats>();
     public static Vector3 At => Hero.transform.position;
     public static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();

@@ -31,6 +31,14 @@ public class StartMenuTests
     }
 
     [Fact]
+    public void AWaitWithoutANumberIsAnsweredAndTheGameGoesOn()
+    {
+        Play.Begin();
+        Assert.Contains("wait takes a number of seconds, not x", Play.Printed("wait x", "startButton"));
+        Assert.Equal("Tutorial", Play.Scene);
+    }
+
+    [Fact]
     public void ExitButtonEndsTheProgram()
     {
         Play.Begin();
