@@ -73,6 +73,21 @@ public class CombatTests
     }
 
     [Fact]
+    public void ABlowThatKillsTheEnemyEndsTheFightBeforeItCanAnswer()
+    {
+        Play.Begin("Tutorial");
+        CombatMain combat = Play.Fight();
+        HeroStats stats = Play.Stats;
+        combat.us.HP = 1;
+        combat.HP = 1;
+        Play.Do("mele_button");
+        Assert.Equal(1, combat.HP);
+        Assert.False(stats.Lost);
+        Assert.Null(GameObject.Find("Combat ui(Clone)"));
+        Assert.Equal(5, stats.XP);
+    }
+
+    [Fact]
     public void HelpOpensTheExplanationUnderTheCanvasAndClosesItOnTheSecondPress()
     {
         Play.Begin("Tutorial");

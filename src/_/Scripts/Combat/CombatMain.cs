@@ -113,7 +113,7 @@ public class CombatMain : MonoBehaviour
                 us.HP -= enemyDamage;
                 combatMath = false;
             }
-            ai_turn = true;
+            ai_turn = us.HP > 0;
         }
 
         //enemy AI
