@@ -7,13 +7,16 @@ public class DungeonTests
     static readonly Vector3 East = new Vector3(1, 0, 0), West = new Vector3(-1, 0, 0);
 
     [Fact]
-    public void KeysTurnAndStepOneTileWithTheWalkTrigger()
+    public void KeysTurnAndStepOneTileWithTheHerosOwnWalkTrigger()
     {
-        Play.Begin("Tutorial");
-        Play.Do("d");
+        Play.Begin();
+        Animator goblin = new GameObject("Goblin").AddComponent<Animator>();
+        Object.DontDestroyOnLoad(goblin);
+        Play.Do("startButton", "d");
         Assert.Equal(new Vector3(1, 0, 0), Play.At);
         Assert.Equal(East, Play.Hero.transform.forward);
         Assert.Equal(new[] { "walk" }, Play.Hero.GetComponent<Animator>().triggers);
+        Assert.Empty(goblin.triggers);
         Play.Do("w");
         Assert.Equal(new Vector3(1, 0, 1), Play.At);
     }

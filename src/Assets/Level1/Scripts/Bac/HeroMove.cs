@@ -27,7 +27,7 @@ public class HeroMove : MonoBehaviour
         destination = transform.position;
         inCombat = false;
         
-        animator = FindObjectOfType<Animator>();
+        animator = GetComponent<Animator>();
         
 
     }
