@@ -22,12 +22,14 @@ public class MoverTests
     }
 
     [Fact]
-    public void TheFriendlyNpcMovesForwardEveryFrame()
+    public void TheFriendlyNpcStepsForwardOnceASecond()
     {
         Play.Begin("Tutorial");
-        float z = Of("Villager").position.z;
-        for (int i = 0; i < 3; i++) Host.Step(Game.Frame);
-        Assert.Equal(z + 3, Of("Villager").position.z);
+        Assert.Equal(-2, Of("Villager").position.z);
+        Game.Run(0.5f);
+        Assert.Equal(-2, Of("Villager").position.z);
+        Game.Run(0.5f);
+        Assert.Equal(-1, Of("Villager").position.z);
     }
 
     [Fact]

@@ -6,18 +6,20 @@ public class FriendlyNPC : MonoBehaviour
 {
     void Start()
     {
-        
+        StartCoroutine(NPCMove());
     }
 
     // Update is called once per frame
     void Update()
     {
-        StartCoroutine(NPCMove());
+        
     }
      IEnumerator NPCMove() {
 
-        transform.position = transform.position + new Vector3 (0, 0, 1);
-        yield return false;
+        while (true){
+            transform.position = transform.position + new Vector3 (0, 0, 1);
+            yield return new WaitForSeconds(1f);
+        }
        
         
     }
