@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -21,40 +19,36 @@ public class ItemsTests
         GameObject[] potions = Host.Objects.Where(g => g.name == "Potion").ToArray();
         Assert.Equal(2, potions.Length);
         Assert.All(potions, p => Assert.Equal("Itemz", p.transform.parent.name));
+        Play.Do("click Potion");
+        Assert.Equal(1, Held("MisscellaneousItemsHolder "));
     }
 
     [Fact]
     public void ClickingAnItemTakesItIntoTheInventory()
     {
         Play.Begin("Tutorial");
-        Items potion = Play.Get<Items>("Potion");
         Play.Do("click Potion");
         Assert.Null(GameObject.Find("Potion"));
-        Assert.Single(potion.playerItems);
+        Assert.Single(Play.Get<Items>("Itemz").playerItems);
         Assert.Equal("Potion(Clone)", Holder("MisscellaneousItemsHolder ").GetChild(0).name);
     }
 
     [Fact]
-    public void BAddsOneClaymoreForEachItemsScriptOnlyOnce()
+    public void BAddsOneClaymoreOnlyOnce()
     {
         Play.Begin("Tutorial");
         Play.Do("b", "b");
-        Assert.Equal(2, Held("MisscellaneousItemsHolder "));
-        Assert.Equal("Claymore(Clone)", Holder("MisscellaneousItemsHolder ").GetChild(1).name);
+        Assert.Equal(1, Held("MisscellaneousItemsHolder "));
+        Assert.Equal("Claymore(Clone)", Holder("MisscellaneousItemsHolder ").GetChild(0).name);
     }
 
     [Fact]
     public void YListsTheItemsAndARightClickOverAnItemUndurges()
     {
         Play.Begin("Tutorial");
-        TextWriter console = Console.Out;
-        StringWriter log = new StringWriter();
-        Console.SetOut(log);
-        try { Play.Do("b", "y", "rclick Potion"); }
-        finally { Console.SetOut(console); }
-        Assert.Contains("You have a Itemz", log.ToString());
-        Assert.Contains("You have a Potion", log.ToString());
-        Assert.Contains("Undurged", log.ToString());
+        string log = Play.Printed("b", "y", "rclick Potion");
+        Assert.Single(log.Split('\n'), line => line.StartsWith("You have a"));
+        Assert.Contains("Undurged", log);
     }
 
     [Fact]

@@ -57,7 +57,9 @@ public class Items : MonoBehaviour
            
             if (Itemz != null){
                 each.transform.parent = Itemz.transform;
-                each.AddComponent<Items>();
+                if (each.GetComponent<Items>() == null){
+                    each.AddComponent<Items>().playerItems = playerItems;
+                }
             }
         }
     }
@@ -76,14 +78,14 @@ public class Items : MonoBehaviour
     {
 
         
-        if (!bRan && Input.GetKeyDown ("b"))
+        if (!bRan && Itemz != null && Input.GetKeyDown ("b"))
         {
             addClaymore();
             bRan = true;
             Debug.Log ("ratbastardcounter");
         }
         
-        if (Input.GetKeyDown (KeyCode.Y))
+        if (Itemz != null && Input.GetKeyDown (KeyCode.Y))
         {
             foreach(GameObject item in playerItems)
             {
@@ -222,7 +224,9 @@ public class Items : MonoBehaviour
             arrayCount++;
             if (Itemz != null){
                 each.transform.parent = Itemz.transform;
-                each.AddComponent<Items>();
+                if (each.GetComponent<Items>() == null){
+                    each.AddComponent<Items>().playerItems = playerItems;
+                }
             }
         }
         QTutorialloadernumb = 0;
