@@ -63,14 +63,30 @@ public class ShopTests
     public void AfterTheAxeTheReturnVisitOffersThePerfectSword()
     {
         Play.Begin("Diolouge");
+        Random.InitState(0);
         Play.Do("ButtonB");
-        Assert.StartsWith("I got No swords, but I do have a ", Says);
+        Assert.Equal("I got No swords, but I do have a  Short Axe.", Says);
         Play.Do("ButtonA", "ButtonB", "ButtonA");
         Assert.Equal("Axe(Clone)", Inventory());
         Play.Do("d", "d");
         Assert.Equal("Back already?", Says);
         Play.Do("ButtonA");
         Assert.Equal("I got no potions, but I do have a Perfect Sword.", Says);
+    }
+
+    [Fact]
+    public void LookingAroundOffersTwoItemsThatStayAndSellsTheOneChosen()
+    {
+        Play.Begin("Diolouge");
+        Random.InitState(1);
+        Play.Do("ButtonC");
+        string offered = Answers;
+        Assert.Equal("I need a potion. | I want a Claymore. | Im here for a Long Bow. | Im looking for a sword", offered);
+        Game.Run(1);
+        Assert.Equal(offered, Answers);
+        Play.Do("ButtonB", "ButtonB", "ButtonA");
+        Assert.Equal("Claymore(Clone)", Inventory());
+        Assert.Equal((1, 0), (PlayerPrefs.GetInt("Perfect"), PlayerPrefs.GetInt("Axe")));
     }
 
     [Fact]

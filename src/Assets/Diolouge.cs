@@ -505,14 +505,19 @@ public class Diolouge : MonoBehaviour
 
     private void LookAroundState()
     {
-        ChangeItem();
+        // The two items on offer are picked once, when the shop comes to this state.
+        if (PlayerTextC != ("Im here for a" + ItemN + "."))
+        {
+            ChangeItem();
+            ChosenItem = ItemN;
+            ChangeItem();
+        }
         PlayerTextA = ("I need a potion.");
         PlayertextA.text = PlayerTextA;
 
-        PlayerTextB = ("I want a" + ItemN + ".");
+        PlayerTextB = ("I want a" + ChosenItem + ".");
         PlayertextB.text = PlayerTextB;
 
-        ChangeItem();
         PlayerTextC = ("Im here for a" + ItemN + ".");
         PlayertextC.text = PlayerTextC;
 
@@ -528,6 +533,7 @@ public class Diolouge : MonoBehaviour
         }
         if (PlayertextB != null && button == 2)
         {
+            ItemN = ChosenItem;
             ShopKeepTextS = "That will be 5$.";
             ShopKeepText.text = ShopKeepTextS;
             button = 0;
@@ -1091,11 +1097,20 @@ public class Diolouge : MonoBehaviour
             ShopKeepTextS = "";
             ShopKeepText.text = ShopKeepTextS;
             button = 0;
-            Itemscript.addAxe();
             FirstTime++;
             PlayerPrefs.SetInt("First", FirstTime);
-            AxeSold = 1;
-            PlayerPrefs.SetInt("Axe", AxeSold);
+            if (ItemN == " Claymore")
+            {
+                Itemscript.addClaymore();
+                PerfectSold = 1;
+                PlayerPrefs.SetInt("Perfect", PerfectSold);
+            }
+            else
+            {
+                Itemscript.addAxe();
+                AxeSold = 1;
+                PlayerPrefs.SetInt("Axe", AxeSold);
+            }
             SceneManager.LoadScene("Tavern");
         }
         if (PlayertextB != null && button == 2)
