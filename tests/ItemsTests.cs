@@ -47,7 +47,7 @@ public class ItemsTests
     {
         Play.Begin("Tutorial");
         string log = Play.Printed("b", "y", "rclick Potion");
-        Assert.Single(log.Split('\n'), line => line.StartsWith("You have a"));
+        Assert.Equal(new[] { "You have a Itemz" }, log.Split('\n').Where(line => line.StartsWith("You have a")).Select(line => line.TrimEnd()));
         Assert.Contains("Undurged", log);
     }
 
