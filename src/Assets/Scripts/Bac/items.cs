@@ -8,7 +8,7 @@ public class Items : MonoBehaviour
 
     string result = "List contents: ";
    
-    private System.Array itemsArray;
+    private GameObject[] itemsArray;
     public GameObject Itemz;
     public int listCount;
     public int arrayCount;
@@ -93,8 +93,6 @@ public class Items : MonoBehaviour
             }
             
         }
-        Scene m_Scene = SceneManager.GetActiveScene();
-        string sceneName = m_Scene.name;
         
         
 
