@@ -17,7 +17,7 @@ public class FriendlyNPC : MonoBehaviour
      IEnumerator NPCMove() {
 
         while (true){
-            transform.position = transform.position + new Vector3 (0, 0, 1);
+            transform.position = transform.position + Vector3.forward;
             yield return new WaitForSeconds(1f);
         }
        

@@ -179,7 +179,7 @@ public class Items : MonoBehaviour
         
 
         
-        GameObject equippedItem = Instantiate(Resources.Load<GameObject>("Prefabs/gameObjectprefabs/" + name), new Vector3(0, 0, 0), Quaternion.identity);
+        GameObject equippedItem = Instantiate(Resources.Load<GameObject>("Prefabs/gameObjectprefabs/" + name), Vector3.zero, Quaternion.identity);
         equippedItem.transform.SetParent (MisscellaneousItemsHolder.transform);
         equippedItem.transform.localScale = new Vector3(1.01f, 1.01f, 1.01f);
         Destroy(gameObject);
@@ -190,7 +190,7 @@ public class Items : MonoBehaviour
     public void addClaymore()
     {
         playerItems.Add(Claymore);
-        GameObject equippedItem = Instantiate(Resources.Load<GameObject>("Prefabs/gameObjectprefabs/Claymore"), new Vector3(0, 0, 0), Quaternion.identity);
+        GameObject equippedItem = Instantiate(Resources.Load<GameObject>("Prefabs/gameObjectprefabs/Claymore"), Vector3.zero, Quaternion.identity);
         equippedItem.transform.SetParent (MisscellaneousItemsHolder.transform);
         equippedItem.transform.localScale = new Vector3(1.01f, 1.01f, 1.01f);
     }
@@ -201,7 +201,7 @@ public class Items : MonoBehaviour
     public void addAxe()
     {
         playerItems.Add(Axe);
-        GameObject equippedItem = Instantiate(Resources.Load<GameObject>("Prefabs/gameObjectprefabs/Axe"), new Vector3(0, 0, 0), Quaternion.identity);
+        GameObject equippedItem = Instantiate(Resources.Load<GameObject>("Prefabs/gameObjectprefabs/Axe"), Vector3.zero, Quaternion.identity);
         equippedItem.transform.SetParent (MisscellaneousItemsHolder.transform);
         equippedItem.transform.localScale = new Vector3(1.01f, 1.01f, 1.01f);
         equippedItem.AddComponent<EquipItems>();
