@@ -29,32 +29,28 @@ public class Interactables : MonoBehaviour
                     transform.position = hit.collider.gameObject.transform.GetChild(0).position;
                     hm.destination = hit.collider.gameObject.transform.GetChild(0).position;
                     Renderer rend = hit.collider.gameObject.GetComponent<Renderer>();
-                    Color portalColor = Color.green;
-                    rend.material.color = portalColor;
+                    rend.material.color = Color.green;
                     portalDelay = 0.7f;
                 }
                 if (ray.direction.normalized == Vector3.right){
                     transform.position = hit.collider.gameObject.transform.GetChild(0).position;
                     hm.destination = hit.collider.gameObject.transform.GetChild(0).position;
                     Renderer rend = hit.collider.gameObject.GetComponent<Renderer>();
-                    Color portalColor = Color.green;
-                    rend.material.color = portalColor;
+                    rend.material.color = Color.green;
                     portalDelay = 0.7f;
                 }
                 if (ray.direction.normalized == Vector3.forward){
                     transform.position = hit.collider.gameObject.transform.GetChild(0).position;
                     hm.destination = hit.collider.gameObject.transform.GetChild(0).position;
                     Renderer rend = hit.collider.gameObject.GetComponent<Renderer>();
-                    Color portalColor = Color.green;
-                    rend.material.color = portalColor;
+                    rend.material.color = Color.green;
                     portalDelay = 0.7f;
                 }
                 if (ray.direction.normalized == Vector3.back){
                     transform.position = hit.collider.gameObject.transform.GetChild(0).position;
                     hm.destination = hit.collider.gameObject.transform.GetChild(0).position;
                     Renderer rend = hit.collider.gameObject.GetComponent<Renderer>();
-                    Color portalColor = Color.green;
-                    rend.material.color = portalColor;
+                    rend.material.color = Color.green;
                     portalDelay = 0.7f;
                 }
                 
