@@ -3,32 +3,32 @@ using UnityEngine.UI;
 
 public class ColorShift : MonoBehaviour
 {
-    private Image renderer;
+    private Image image;
     private float timeLeft;
     private Color targetColor;
     public Color currentColor;
 
     void Start()
     {
-        renderer = gameObject.GetComponent<Image>();
-        renderer.color = Color.magenta;
+        image = gameObject.GetComponent<Image>();
+        image.color = Color.magenta;
     }
 
     void Update()
     {
-        currentColor = renderer.color;
-        if(renderer.color == Color.white)
+        currentColor = image.color;
+        if(image.color == Color.white)
         {
-            renderer.color -= Color.white;
+            image.color -= Color.white;
         }
         if (timeLeft > Time.deltaTime)
         {
-            renderer.color = Color.Lerp(renderer.color, targetColor, Time.deltaTime / timeLeft);
+            image.color = Color.Lerp(image.color, targetColor, Time.deltaTime / timeLeft);
             timeLeft -= Time.deltaTime;
         }
         else
         {
-            renderer.color = targetColor;
+            image.color = targetColor;
             targetColor = new Color(Random.value, Random.value, Random.value, 1.0f);
             timeLeft = 7.0f;
         }
